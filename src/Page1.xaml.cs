@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
@@ -390,6 +391,52 @@ namespace CalraNex
 	    // Saves both counters in one call; the constructor expects GetLevel to give them back as
 	    // "level;extraFlags".
 	    prefs.SaveLevel(saldo.ToString(), extraFlag.ToString());
+	}
+
+	/// <summary>
+	/// Deals a new board: 14 different countries, 7 on two cards and 7 on one card. Each card's
+	/// ClassId names the slot it is checked against: its twin, or for a card without a pair the
+	/// next such card. Counters stay as they are.
+	/// </summary>
+	private void CarregaJogo()
+	{
+	    // Na primeira vez carrega os arquivos e, nos mesmos índices, os nomes dos países
+	    if (nomesArquivosPaises == null)
+	    {
+		nomesArquivosPaises = new string[243];
+		paisesComPar = new string[243];
+		PopulaNomesPaises();
+		for (int i = 0; i < 243; i++)
+		    if (nomesArquivosPaises[i] != null)
+			paisesComPar[i] = nomesArquivosPaises[i].Replace(".png", "");
+	    }
+
+	    Random sorteio = new Random();
+
+	    // Sorteia 14 países entre os índices preenchidos
+	    int[] paises = Enumerable.Range(0, 243).Where(i => nomesArquivosPaises[i] != null).OrderBy(i => sorteio.Next()).Take(14).ToArray();
+
+	    // Embaralha os 21 slots: os 14 primeiros levam os 7 pares, os 7 últimos os países sem par,
+	    // em ordem de carta para que cada um aponte para o seguinte
+	    posicoesPaises = Enumerable.Range(0, 21).OrderBy(i => sorteio.Next()).ToArray();
+	    Array.Sort(posicoesPaises, 14, 7);
+
+	    posicoesNomesPaises = new int[21];
+	    for (int k = 0; k < 21; k++)
+	    {
+		int slot = posicoesPaises[k];
+		int slotConferido = (k < 14) ? posicoesPaises[k ^ 1] : posicoesPaises[(k == 20) ? 14 : k + 1];
+		posicoesNomesPaises[slot] = paises[(k < 14) ? k / 2 : k - 7];
+
+		Image carta = (Image)FindByName("Carta" + (slot + 1));
+		carta.Source = nomesArquivosPaises[posicoesNomesPaises[slot]];
+		carta.Opacity = 1;
+		carta.ClassId = slotConferido.ToString();
+	    }
+
+	    // Posiciona a bola do help, sem o alerta de boas-vindas
+	    flagCarregaJogo = true;
+	    PosicionaBolaInicial();
 	}
 
 	/// <summary>
