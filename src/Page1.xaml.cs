@@ -797,6 +797,8 @@ namespace CalraNex
 	    // An empty ClassId means the card takes no taps.
 	    if (Carta1.ClassId != "")
 	    {
+		// The card at the slot that ClassId names
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta1.ClassId) + 1));
 
 		// The test compares paisesComPar entries, not slot numbers, so two different slots holding
 		// the same name count as a pair.
@@ -812,7 +814,7 @@ namespace CalraNex
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[0]] + "_" + paisesComPar[posicoesNomesPaises[0]].Replace(" ", "")+ ".wav");
 		    // 0.98 marks a found pair; t_Tick stops flipping cards at this opacity.
 		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -830,7 +832,7 @@ namespace CalraNex
 		DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_"   + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta1.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[0]].Replace(" ", "")     + ".wav");
 		    // 0.5 marks a missed attempt; t_Tick keeps flipping cards at this opacity.
 		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 
 
 		}
@@ -838,7 +840,7 @@ namespace CalraNex
 		// Clearing ClassId makes a card ignore taps until it is given a new one. The name
 		// recording that follows uses the image file name as its stem, e.g. "Brazil.png.wav" for
 		// file index 31.
-		Carta2.ClassId = "";
+		cartaConferida.ClassId = "";
 		Carta1.ClassId = "";
 
 
@@ -856,6 +858,7 @@ namespace CalraNex
 	{
 	    if (Carta2.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta2.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[1]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta2.ClassId))]])
 		{
@@ -866,7 +869,7 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[1]] + "_" + paisesComPar[posicoesNomesPaises[1]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 		    Carta2.Opacity = 0.98;
 
 		    // Soma os pares encontrados
@@ -882,12 +885,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta2.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[1]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		    Carta2.Opacity = 0.5;
 		}
 
 		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[1]] + ".wav");
@@ -902,6 +905,7 @@ namespace CalraNex
 	{
 	    if (Carta3.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta3.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[2]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta3.ClassId))]])
 		{
@@ -912,8 +916,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[2]] + "_" + paisesComPar[posicoesNomesPaises[2]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta3.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -928,12 +932,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta3.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[2]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta3.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta3.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[2]] + ".wav");
@@ -948,6 +952,7 @@ namespace CalraNex
 	{
 	    if (Carta4.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta4.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[3]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta4.ClassId))]])
 		{
@@ -958,8 +963,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[3]] + "_" + paisesComPar[posicoesNomesPaises[3]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta4.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -974,12 +979,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta4.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[3]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta4.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta4.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[3]] + ".wav");
@@ -994,6 +999,7 @@ namespace CalraNex
 	{
 	    if (Carta5.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta5.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[4]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta5.ClassId))]])
 		{
@@ -1004,8 +1010,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[4]] + "_" + paisesComPar[posicoesNomesPaises[4]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta5.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1020,12 +1026,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta5.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[4]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta5.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta5.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[4]] + ".wav");
@@ -1040,6 +1046,7 @@ namespace CalraNex
 	{
 	    if (Carta6.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta6.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[5]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta6.ClassId))]])
 		{
@@ -1050,8 +1057,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[5]] + "_" + paisesComPar[posicoesNomesPaises[5]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta6.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1066,12 +1073,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta6.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[5]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta6.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta6.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[5]] + ".wav");
@@ -1086,6 +1093,7 @@ namespace CalraNex
 	{
 	    if (Carta7.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta7.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[6]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta7.ClassId))]])
 		{
@@ -1096,8 +1104,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[6]] + "_" + paisesComPar[posicoesNomesPaises[6]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta7.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1112,12 +1120,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta7.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[6]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta7.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta7.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[6]] + ".wav");
@@ -1132,6 +1140,7 @@ namespace CalraNex
 	{
 	    if (Carta8.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta8.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[7]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta8.ClassId))]])
 		{
@@ -1142,8 +1151,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[7]] + "_" + paisesComPar[posicoesNomesPaises[7]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta8.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1158,12 +1167,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta8.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[7]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta8.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta8.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[7]] + ".wav");
@@ -1178,6 +1187,7 @@ namespace CalraNex
 	{
 	    if (Carta9.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta9.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[8]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta9.ClassId))]])
 		{
@@ -1188,8 +1198,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[8]] + "_" + paisesComPar[posicoesNomesPaises[8]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta9.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1204,12 +1214,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta9.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[8]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta9.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta9.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[8]] + ".wav");
@@ -1224,6 +1234,7 @@ namespace CalraNex
 	{
 	    if (Carta10.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta10.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[9]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta10.ClassId))]])
 		{
@@ -1234,8 +1245,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[9]] + "_" + paisesComPar[posicoesNomesPaises[9]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta10.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1250,12 +1261,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta10.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[9]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta10.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta10.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[9]] + ".wav");
@@ -1270,6 +1281,7 @@ namespace CalraNex
 	{
 	    if (Carta11.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta11.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[10]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta11.ClassId))]])
 		{
@@ -1280,8 +1292,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[10]] + "_" + paisesComPar[posicoesNomesPaises[10]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta11.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1296,12 +1308,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta11.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[10]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta11.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta11.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[10]] + ".wav");
@@ -1316,6 +1328,7 @@ namespace CalraNex
 	{
 	    if (Carta12.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta12.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[11]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta12.ClassId))]])
 		{
@@ -1326,8 +1339,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[11]] + "_" + paisesComPar[posicoesNomesPaises[11]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta12.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1342,12 +1355,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta12.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[11]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta12.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta12.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[11]] + ".wav");
@@ -1362,6 +1375,7 @@ namespace CalraNex
 	{
 	    if (Carta13.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta13.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[12]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta13.ClassId))]])
 		{
@@ -1372,8 +1386,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[12]] + "_" + paisesComPar[posicoesNomesPaises[12]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta13.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1388,12 +1402,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta13.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[12]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta13.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta13.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[12]] + ".wav");
@@ -1408,6 +1422,7 @@ namespace CalraNex
 	{
 	    if (Carta14.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta14.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[13]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta14.ClassId))]])
 		{
@@ -1418,8 +1433,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[13]] + "_" + paisesComPar[posicoesNomesPaises[13]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta14.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1434,12 +1449,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta14.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[13]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta14.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta14.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[13]] + ".wav");
@@ -1454,6 +1469,7 @@ namespace CalraNex
 	{
 	    if (Carta15.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta15.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[14]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta15.ClassId))]])
 		{
@@ -1464,8 +1480,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[14]] + "_" + paisesComPar[posicoesNomesPaises[14]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta15.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1480,12 +1496,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta15.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[14]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta15.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta15.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[14]] + ".wav");
@@ -1500,6 +1516,7 @@ namespace CalraNex
 	{
 	    if (Carta16.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta16.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[15]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta16.ClassId))]])
 		{
@@ -1510,8 +1527,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[15]] + "_" + paisesComPar[posicoesNomesPaises[15]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta16.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1526,12 +1543,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta16.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[15]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta16.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta16.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[15]] + ".wav");
@@ -1546,6 +1563,7 @@ namespace CalraNex
 	{
 	    if (Carta17.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta17.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[16]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta17.ClassId))]])
 		{
@@ -1556,8 +1574,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[16]] + "_" + paisesComPar[posicoesNomesPaises[16]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta17.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1572,12 +1590,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta17.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[16]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta17.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta17.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[16]] + ".wav");
@@ -1592,6 +1610,7 @@ namespace CalraNex
 	{
 	    if (Carta18.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta18.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[17]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta18.ClassId))]])
 		{
@@ -1602,8 +1621,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[17]] + "_" + paisesComPar[posicoesNomesPaises[17]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta18.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1618,12 +1637,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta18.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[17]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta18.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta18.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[17]] + ".wav");
@@ -1638,6 +1657,7 @@ namespace CalraNex
 	{
 	    if (Carta19.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta19.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[18]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta19.ClassId))]])
 		{
@@ -1648,8 +1668,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[18]] + "_" + paisesComPar[posicoesNomesPaises[18]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta19.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1664,12 +1684,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta19.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[18]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta19.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta19.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[18]] + ".wav");
@@ -1684,6 +1704,7 @@ namespace CalraNex
 	{
 	    if (Carta20.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta20.ClassId) + 1));
 		if (paisesComPar[posicoesNomesPaises[19]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta20.ClassId))]])
 		{
 		    // Reseta as qtd de tentativas
@@ -1693,8 +1714,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[19]] + "_" + paisesComPar[posicoesNomesPaises[19]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta20.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1709,12 +1730,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta20.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[19]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta20.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta20.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[19]] + ".wav");
@@ -1729,6 +1750,7 @@ namespace CalraNex
 	{
 	    if (Carta21.ClassId != "")
 	    {
+		Image cartaConferida = (Image)FindByName("Carta" + (Int16.Parse(Carta21.ClassId) + 1));
 
 		if (paisesComPar[posicoesNomesPaises[20]] == paisesComPar[posicoesNomesPaises[(Int16.Parse(Carta21.ClassId))]])
 		{
@@ -1739,8 +1761,8 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[20]] + "_" + paisesComPar[posicoesNomesPaises[20]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.98;
-		    Carta2.Opacity = 0.98;
+		    Carta21.Opacity = 0.98;
+		    cartaConferida.Opacity = 0.98;
 
 		    // Soma os pares encontrados
 		    contadorPares++;
@@ -1755,12 +1777,12 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		    DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_" + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta21.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[20]].Replace(" ", "") + ".wav");
-		    Carta1.Opacity = 0.5;
-		    Carta2.Opacity = 0.5;
+		    Carta21.Opacity = 0.5;
+		    cartaConferida.Opacity = 0.5;
 		}
 
-		Carta2.ClassId = "";
-		Carta1.ClassId = "";
+		cartaConferida.ClassId = "";
+		Carta21.ClassId = "";
 
 		// Toca gravação com nomes das flags
 		DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[20]] + ".wav");
