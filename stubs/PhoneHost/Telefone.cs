@@ -1,5 +1,5 @@
 // Stand-in for the phone: Android or iOS with Xamarin.Forms' platform renderers can't run here,
-// so this console program does the phone's part and no more: the main thread, timers, the
+// so this console program does the phone's part and no more: the main thread, the
 // animation ticker, layout at a phone's size, taps, alerts, opening an address and the speaker,
 // which prints the name of each sound.
 using System;
@@ -163,12 +163,6 @@ namespace PhoneHost
 	    fila.Add(action);
 	}
 
-	public void StartTimer(TimeSpan interval, Func<bool> callback)
-	{
-	    Timer timer = null;
-	    timer = new Timer(_ => BeginInvokeOnMainThread(() => { if (!callback()) timer.Dispose(); }), null, interval, interval);
-	}
-
 	public Ticker CreateTicker()
 	{
 	    return new Relogio();
@@ -190,21 +184,13 @@ namespace PhoneHost
 	    return new SizeRequest(new Size(40, 40));
 	}
 
-	public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes)
-	{
-	    return 14;
-	}
-
-	public Color GetNamedColor(string name)
-	{
-	    return Color.Default;
-	}
-
 	public OSAppTheme RequestedTheme => OSAppTheme.Unspecified;
 
-	public string RuntimePlatform => "PhoneHost";
-
 	// Nada da página pede estes
+	public void StartTimer(TimeSpan interval, Func<bool> callback) => throw new NotImplementedException();
+	public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => throw new NotImplementedException();
+	public Color GetNamedColor(string name) => throw new NotImplementedException();
+	public string RuntimePlatform => throw new NotImplementedException();
 	public string GetHash(string input) => throw new NotImplementedException();
 	public string GetMD5Hash(string input) => throw new NotImplementedException();
 	public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotImplementedException();
