@@ -1,3 +1,4 @@
+// Entry point of the phone stand-in: hands each typed line to Telefone.
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
