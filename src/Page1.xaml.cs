@@ -527,7 +527,7 @@ namespace CalraNex
 	    nomesArquivosPaises[78] = "Gambia.png"; //Index: 78
 	    nomesArquivosPaises[79] = "Georgia.png"; //Index: 79
 	    nomesArquivosPaises[80] = "Germany.png"; //Index: 80
-	    nomesArquivosPaises[80] = "Ghana.png";
+	    nomesArquivosPaises[139] = "Ghana.png"; //Index: 139
 	    nomesArquivosPaises[81] = "Gibraltar.png";
 	    nomesArquivosPaises[82] = "Greece.png";
 	    nomesArquivosPaises[83] = "Greenland.png";
@@ -627,7 +627,7 @@ namespace CalraNex
 	    nomesArquivosPaises[178] = "Reunion.png"; //Index: 178
 	    nomesArquivosPaises[179] = "Romania.png"; //Index: 179
 	    nomesArquivosPaises[180] = "RussianFederation.png"; //Index: 180
-	    nomesArquivosPaises[180] = "Rwanda.png";
+	    nomesArquivosPaises[239] = "Rwanda.png"; //Index: 239
 	    nomesArquivosPaises[181] = "SaintLucia.png";
 	    nomesArquivosPaises[182] = "Samoa.png";
 	    nomesArquivosPaises[183] = "SanMarino.png";

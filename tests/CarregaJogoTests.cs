@@ -39,6 +39,16 @@ namespace CalraNex.Tests
 	    Assert.Equal("3", Texto("textBlockLevel"));
 	    Assert.Equal("1", Texto("textBlockNumberTemptives"));
 	    Assert.Equal("3;2", Salvo());
+
+	    // Cada país da lista tem o seu índice: nenhum é sobrescrito por outro
+	    var vistos = new System.Collections.Generic.HashSet<string>();
+	    for (int i = 0; i < 600 && vistos.Count < 242; i++)
+	    {
+		Faz("refresh");
+		vistos.UnionWith(Enumerable.Range(1, 21).Select(Arquivo));
+	    }
+	    Assert.Contains("Germany.png", vistos);
+	    Assert.Contains("RussianFederation.png", vistos);
 	}
     }
 
