@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.CodeDom.Compiler;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -188,7 +186,7 @@ namespace CalraNex
 
 	    MyBanner propaganda = new MyBanner();
 	    // Index 0 puts the banner ahead of anything else in the header panel.
-	    painelCabecalho.Children.Insert(0, propaganda); ;
+	    painelCabecalho.Children.Insert(0, propaganda);
 
 
 	    t = DependencyService.Get<IAdvancedTimer>();
