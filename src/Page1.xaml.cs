@@ -402,9 +402,9 @@ namespace CalraNex
 	    if (nomesArquivosPaises == null)
 	    {
 		nomesArquivosPaises = new string[243];
-		paisesComPar = new string[243];
+		paisesComPar = new string[nomesArquivosPaises.Length];
 		PopulaNomesPaises();
-		for (int i = 0; i < 243; i++)
+		for (int i = 0; i < nomesArquivosPaises.Length; i++)
 		    if (nomesArquivosPaises[i] != null)
 			paisesComPar[i] = nomesArquivosPaises[i].Replace(".png", "");
 	    }
@@ -412,7 +412,7 @@ namespace CalraNex
 	    Random sorteio = new Random();
 
 	    // Sorteia 14 países entre os índices preenchidos
-	    int[] paises = Enumerable.Range(0, 243).Where(i => nomesArquivosPaises[i] != null).OrderBy(i => sorteio.Next()).Take(14).ToArray();
+	    int[] paises = Enumerable.Range(0, nomesArquivosPaises.Length).Where(i => nomesArquivosPaises[i] != null).OrderBy(i => sorteio.Next()).Take(14).ToArray();
 
 	    // Embaralha os 21 slots: os 14 primeiros levam os 7 pares, os 7 últimos os países sem par,
 	    // em ordem de carta para que cada um aponte para o seguinte
