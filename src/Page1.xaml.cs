@@ -44,7 +44,7 @@ namespace CalraNex
 	private int[] posicoesNomesPaises;
 
 	// Criação do timer para animação dos botões das extraFlag
-	IAdvancedTimer t;
+	IAdvancedTimer timer;
 
 	/// <summary>
 	/// Set means the help image still has to be placed; PosicionaBolaInicial and
@@ -189,11 +189,11 @@ namespace CalraNex
 	    painelCabecalho.Children.Insert(0, propaganda);
 
 
-	    t = DependencyService.Get<IAdvancedTimer>();
+	    timer = DependencyService.Get<IAdvancedTimer>();
 	    // Fires every 3000 ms. Each tick flips at most one random card and, until the help image
 	    // is shown, tries again to place it.
-	    t.InitTimer(3000, t_Tick, true);
-	    t.StartTimer();
+	    timer.InitTimer(3000, timer_Tick, true);
+	    timer.StartTimer();
 
 
 
@@ -208,7 +208,7 @@ namespace CalraNex
 	/// The whole body is posted to the main thread, because Xamarin.Forms views must be changed
 	/// there. Task.Run only does the posting.
 	/// </summary>
-	private async void t_Tick(object sender, EventArgs e)
+	private async void timer_Tick(object sender, EventArgs e)
 	{
 
 	    await Task.Run(() =>
@@ -810,7 +810,7 @@ namespace CalraNex
 
 		    // Toca gravação com nomes das flags inferiores
 		    DependencyService.Get<IAudio>().PlayAudioFile(nomesArquivosPaises[posicoesNomesPaises[0]] + "_" + paisesComPar[posicoesNomesPaises[0]].Replace(" ", "")+ ".wav");
-		    // 0.98 marks a found pair; t_Tick stops flipping cards at this opacity.
+		    // 0.98 marks a found pair; timer_Tick stops flipping cards at this opacity.
 		    Carta1.Opacity = 0.98;
 		    cartaConferida.Opacity = 0.98;
 
@@ -828,7 +828,7 @@ namespace CalraNex
 		    textBlockNumberTemptives.Text = numeroTentativas.ToString();
 		    // Toca som 
 		DependencyService.Get<IAudio>().PlayAudioFile("AmbulanceSpotGermanFullAmbulance_"   + nomesArquivosPaises[posicoesNomesPaises[(Int16.Parse(Carta1.ClassId))]] + "_" + paisesComPar[posicoesNomesPaises[0]].Replace(" ", "")     + ".wav");
-		    // 0.5 marks a missed attempt; t_Tick keeps flipping cards at this opacity.
+		    // 0.5 marks a missed attempt; timer_Tick keeps flipping cards at this opacity.
 		    Carta1.Opacity = 0.5;
 		    cartaConferida.Opacity = 0.5;
 
